@@ -1,0 +1,23 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace Migrations.Sqlite.Data.Migrations
+{
+    /// <inheritdoc />
+    [DbContext (typeof (global::Shared.Data.DbContexts.AppDbContext))]
+    [Migration ("20250603141708_MigratePackSpecsToPackSpecLevel")]
+    public partial class MigratePackSpecsToPackSpecLevel : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up (MigrationBuilder migrationBuilder)
+        {
+        }
+
+        /// <inheritdoc />
+        protected override void Down (MigrationBuilder migrationBuilder)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+#nullable disable
+
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Shared.Data.DbContexts;
+
+#nullable disable
+
+namespace Migrations.SqlServer.Data.Migrations
+{
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20250612104113_RemovePackSpecIdAndLevelNumberFromPackSpecMaterial")]
+    public partial class RemovePackSpecIdAndLevelNumberFromPackSpecMaterial : Migration
+    {
+    }
+}
