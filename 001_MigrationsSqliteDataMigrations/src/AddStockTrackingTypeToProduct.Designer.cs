@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Shared.Data;
 using Shared.Data.DbContexts;
@@ -7,6 +8,8 @@ using Shared.Data.DbContexts;
 
 namespace Migrations.Sqlite.Data.Migrations;
 
+[DbContext(typeof(AppDbContext))]
+[Migration("20250506110950_AddStockTrackingTypeToProduct")]
 public partial class AddStockTrackingTypeToProduct : Migration
 {
 }

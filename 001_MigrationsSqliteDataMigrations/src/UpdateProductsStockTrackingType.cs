@@ -18,5 +18,18 @@ namespace Migrations.Sqlite.Data.Migrations
         public UpdateProductsStockTrackingType()
         {
         }
+
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // Every product that has no stock tracking type yet gets 0, so that the next
+            // migration can make the column required.
+            migrationBuilder.Sql("UPDATE products SET StockTrackingType = 0 WHERE StockTrackingType IS NULL;");
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+        }
     }
 }
