@@ -13,5 +13,55 @@ namespace Migrations.SqlServer.Data.Migrations
     [Migration("20250612104113_RemovePackSpecIdAndLevelNumberFromPackSpecMaterial")]
     public partial class RemovePackSpecIdAndLevelNumberFromPackSpecMaterial : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropForeignKey(
+                name: "FK_PackSpecMaterials_PackSpecs_PackSpecId",
+                table: "PackSpecMaterials");
+
+            migrationBuilder.DropIndex(
+                name: "IX_PackSpecMaterials_PackSpecId",
+                table: "PackSpecMaterials");
+
+            migrationBuilder.DropColumn(
+                name: "PackSpecId",
+                table: "PackSpecMaterials");
+
+            migrationBuilder.DropColumn(
+                name: "LevelNumber",
+                table: "PackSpecMaterials");
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "PackSpecId",
+                table: "PackSpecMaterials",
+                type: "int",
+                nullable: false,
+                defaultValue: 0);
+
+            migrationBuilder.AddColumn<int>(
+                name: "LevelNumber",
+                table: "PackSpecMaterials",
+                type: "int",
+                nullable: false,
+                defaultValue: 0);
+
+            migrationBuilder.CreateIndex(
+                name: "IX_PackSpecMaterials_PackSpecId",
+                table: "PackSpecMaterials",
+                column: "PackSpecId");
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_PackSpecMaterials_PackSpecs_PackSpecId",
+                table: "PackSpecMaterials",
+                column: "PackSpecId",
+                principalTable: "PackSpecs",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
+        }
     }
 }

@@ -10,4 +10,29 @@ using Shared.Data.DbContexts;
 [Migration("20250506153802_RenameEggTransportTerminalScreen")]
 public partial class RenameEggTransportTerminalScreen : Microsoft.EntityFrameworkCore.Migrations.Migration
 {
+    /// <inheritdoc />
+    protected override void Up(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.UpdateData(
+            table: "Screens",
+            keyColumns: new[] { "Id" },
+            keyColumnTypes: new[] { "int" },
+            keyValues: new object[] { 1 },
+            columns: new[] { "Name" },
+            columnTypes: new[] { "nvarchar(max)" },
+            values: new object[] { "EggTransportScreen" });
+    }
+
+    /// <inheritdoc />
+    protected override void Down(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.UpdateData(
+            table: "Screens",
+            keyColumns: new[] { "Id" },
+            keyColumnTypes: new[] { "int" },
+            keyValues: new object[] { 1 },
+            columns: new[] { "Name" },
+            columnTypes: new[] { "nvarchar(max)" },
+            values: new object[] { "EggTransportTerminalScreen" });
+    }
 }

@@ -21,7 +21,8 @@ namespace Migrations.SqlServer.Data.Migrations
             migrationBuilder.RenameTable(
                 name: "cat_document_type",
                 newName: "cat_operation_type",
-                schema: "bsc");
+                schema: "bsc",
+                newSchema: "bsc");
                 
             // Must follow the table rename above. The table is addressed as "cat_operation_type",
             // so this call only finds its column once bsc.cat_document_type has been renamed.
@@ -36,7 +37,8 @@ namespace Migrations.SqlServer.Data.Migrations
             migrationBuilder.RenameTable(
             name: "fin_operation",
             schema: "fin",
-            newName: "operation");
+            newName: "operation",
+            newSchema: "fin");
 
             // Depends on the rename just above. The call targets table "operation" in schema
             // "fin", which only exists after fin.fin_operation has been renamed.
@@ -79,7 +81,8 @@ namespace Migrations.SqlServer.Data.Migrations
             migrationBuilder.RenameTable(
                 name: "cat_operation_type",
                 newName: "cat_document_type",
-                schema: "bsc");
+                schema: "bsc",
+                newSchema: "bsc");
 
             // Must follow the table rename above. The call names the table "cat_document_type",
             // which only exists again once the Down table rename has run.
@@ -94,7 +97,8 @@ namespace Migrations.SqlServer.Data.Migrations
             migrationBuilder.RenameTable(
                 name: "operation",
                 schema: "fin",
-                newName: "fin_operation");
+                newName: "fin_operation",
+                newSchema: "fin");
                 
             // Targets "fin_operation". That name is only valid after the preceding table rename in
             // Down.
@@ -837,7 +841,7 @@ namespace Migrations.SqlServer.Data.Migrations
                         b.ToTable("vw_cat_legal_entity", "bsc");
                     });
 
-                modelBuilder.Entity("AccountEntity", b =>
+                modelBuilder.Entity("Data.Entities.AccountEntity", b =>
                     {
                         // Restrict blocks deleting a status row while any account still points to
                         // it. IsRequired means every account needs a status.
@@ -1039,7 +1043,7 @@ namespace Migrations.SqlServer.Data.Migrations
                         b.Navigation("Parent");
                     });
 
-                modelBuilder.Entity("AccountEntity", b =>
+                modelBuilder.Entity("Data.Entities.AccountEntity", b =>
                     {
                         b.Navigation("AccountBalance")
                             .IsRequired();
