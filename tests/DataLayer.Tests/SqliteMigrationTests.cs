@@ -77,10 +77,11 @@ public sealed class SqliteMigrationTests : IDisposable
                 "screens(Id,Name)",
             },
             Tables());
-        Assert.Contains("products StockTrackingType INTEGER 1 0 0", Schema());
-        Assert.Contains("pack_spec_materials fk PackSpecLevelId pack_spec_levels RESTRICT", Schema());
-        Assert.Contains("document_lines fk ProductPackagingId product_packagings CASCADE", Schema());
-        Assert.Contains("document_line_allocations index IX_document_line_allocations_ProductPackagingId 0 ProductPackagingId", Schema());
+        var schema = Schema();
+        Assert.Contains("products StockTrackingType INTEGER 1 0 0", schema);
+        Assert.Contains("pack_spec_materials fk PackSpecLevelId pack_spec_levels RESTRICT", schema);
+        Assert.Contains("document_lines fk ProductPackagingId product_packagings CASCADE", schema);
+        Assert.Contains("document_line_allocations index IX_document_line_allocations_ProductPackagingId 0 ProductPackagingId", schema);
         Assert.Equal(new[] { "1 Draft", "2 Posted", "3 Confirmed" }, Query("SELECT Id || ' ' || Name AS Value FROM document_statuses"));
     }
 
