@@ -66,6 +66,8 @@ namespace Migrations.Sqlite.Data.Migrations
                 name: "FK_pack_spec_materials_pack_spec_levels_PackSpecLevelId",
                 table: "pack_spec_materials");
 
+            migrationBuilder.Sql("UPDATE pack_spec_materials SET PackSpecLevelId = NULL;");
+
             migrationBuilder.DropTable(
                 name: "pack_spec_levels");
 

@@ -44,6 +44,11 @@ public partial class RemovePackSpecIdAndLevelNumberFromPackSpecMaterial : Migrat
             nullable: false,
             defaultValue: 0);
 
+        migrationBuilder.Sql(
+            @"UPDATE pack_spec_materials SET PackSpecId = l.PackSpecId, LevelNumber = l.LevelNumber
+              FROM pack_spec_levels AS l
+              WHERE l.Id = pack_spec_materials.PackSpecLevelId;");
+
         migrationBuilder.CreateIndex(
             name: "IX_pack_spec_materials_PackSpecId",
             table: "pack_spec_materials",

@@ -50,6 +50,13 @@ namespace Migrations.SqlServer.Data.Migrations
                 nullable: false,
                 defaultValue: 0);
 
+            // The columns are only added earlier in the same script batch, so the statement is
+            // compiled when it runs.
+            migrationBuilder.Sql(
+                @"EXEC(N'UPDATE m SET m.PackSpecId = l.PackSpecId, m.LevelNumber = l.LevelNumber
+                  FROM PackSpecMaterials AS m
+                  INNER JOIN PackSpecLevels AS l ON l.Id = m.PackSpecLevelId;');");
+
             migrationBuilder.CreateIndex(
                 name: "IX_PackSpecMaterials_PackSpecId",
                 table: "PackSpecMaterials",

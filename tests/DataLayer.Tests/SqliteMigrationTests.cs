@@ -148,6 +148,21 @@ public sealed class SqliteMigrationTests : IDisposable
     }
 
     [Fact]
+    public void Rollback_past_the_pack_spec_levels_gives_each_material_its_level_s_pack_spec_and_number()
+    {
+        _migrator.Migrate();
+        _context.Database.ExecuteSql($"INSERT INTO pack_specs (Id, Name) VALUES (7, {"Tray"})");
+        _context.Database.ExecuteSql($"INSERT INTO pack_spec_levels (Id, PackSpecId, LevelNumber) VALUES (1, 7, 1), (2, 7, 2)");
+        _context.Database.ExecuteSql($"INSERT INTO pack_spec_materials (Name, PackSpecLevelId) VALUES ({"Box"}, 1), ({"Lid"}, 2)");
+
+        _migrator.Migrate(Id("RenameEggTransportTerminalScreen"));
+
+        Assert.Equal(
+            new[] { "Box 7 1", "Lid 7 2" },
+            Query("SELECT Name || ' ' || PackSpecId || ' ' || LevelNumber AS Value FROM pack_spec_materials"));
+    }
+
+    [Fact]
     public void Document_type_codes_are_unique_per_operation_type_code_and_rollback_makes_them_unique_again()
     {
         _migrator.Migrate(Id("RenameOperationTypeToOperationTypeCodeInDocumentType"));
