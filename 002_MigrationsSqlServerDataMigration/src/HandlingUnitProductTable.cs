@@ -19,8 +19,8 @@ public partial class HandlingUnitProductTable : Migration
     /// <inheritdoc />
     protected override void Up(MigrationBuilder migrationBuilder)
     {
-        // Up creates only the new table and its index. Down undoes both by dropping the table, and
-        // all product rows are lost on rollback.
+        // Up creates only the new table, its key to HandlingUnit and its index. Down undoes them by
+        // dropping the table, and all product rows are lost on rollback.
         migrationBuilder.CreateTable(
             name: "HandlingUnitProduct",
             columns: table => new
@@ -43,6 +43,12 @@ public partial class HandlingUnitProductTable : Migration
                 // naming matching it, so renaming it on one side alone makes the next diff rename
                 // the constraint.
                 table.PrimaryKey("PK_HandlingUnitProduct", x => x.Id);
+                table.ForeignKey(
+                    name: "FK_HandlingUnitProduct_HandlingUnit_HandlingUnitId",
+                    column: x => x.HandlingUnitId,
+                    principalTable: "HandlingUnit",
+                    principalColumn: "Id",
+                    onDelete: ReferentialAction.Cascade);
             },
             comment: "Таблица \"Упаковочная ед. о Товаре\"");
 

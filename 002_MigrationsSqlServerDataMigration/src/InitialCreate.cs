@@ -241,6 +241,18 @@ namespace Migrations.SqlServer.Data.Migrations
                     table.PrimaryKey("PK_ProductionStates", x => x.Id);
                 });
 
+            // HandlingUnitProductTable's key points here: only the key that it needs.
+            migrationBuilder.CreateTable(
+                name: "HandlingUnit",
+                columns: table => new
+                {
+                    Id = table.Column<string>(type: "nvarchar(36)", maxLength: 36, nullable: false)
+                },
+                constraints: table =>
+                {
+                    table.PrimaryKey("PK_HandlingUnit", x => x.Id);
+                });
+
             migrationBuilder.CreateTable(
                 name: "cat_document_type",
                 schema: "bsc",
@@ -362,6 +374,9 @@ namespace Migrations.SqlServer.Data.Migrations
             migrationBuilder.DropTable(
                 name: "cat_document_type",
                 schema: "bsc");
+
+            migrationBuilder.DropTable(
+                name: "HandlingUnit");
 
             migrationBuilder.DropTable(
                 name: "ProductionStates");

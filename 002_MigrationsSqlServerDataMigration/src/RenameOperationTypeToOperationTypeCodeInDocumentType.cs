@@ -52,7 +52,7 @@ namespace Migrations.SqlServer.Data.Migrations
                 name: "ix_bsc_cat_document_operation_type",
                 table: "cat_operation_type",
                 schema: "bsc",
-                newName: "ix_bsc_cat_document_operation_type");
+                newName: "ix_bsc_cat_document_operation_type_code");
 
             // The index name has to fit within the 63-character identifier limit recorded in the
             // model annotation. The new name
@@ -109,7 +109,7 @@ namespace Migrations.SqlServer.Data.Migrations
                 newName: "operation_type");
 
             migrationBuilder.RenameIndex(
-                name: "ix_bsc_cat_document_operation_type",
+                name: "ix_bsc_cat_document_operation_type_code",
                 table: "cat_document_type",
                 schema: "bsc",
                 newName: "ix_bsc_cat_document_operation_type");
@@ -905,9 +905,9 @@ namespace Migrations.SqlServer.Data.Migrations
                         b.Navigation("ParentTierRelation");
                     });
 
-                modelBuilder.Entity("AddressEntity", b =>
+                modelBuilder.Entity("Data.Entities.PartyAddressEntity", b =>
                     {
-                        b.HasOne("PartyEntity", "Party")
+                        b.HasOne("Data.Entities.PartyEntity", "Party")
                             .WithMany("Address")
                             .HasForeignKey("PartyId")
                             .HasConstraintName("fk_par_party_address_party_id");
@@ -915,9 +915,9 @@ namespace Migrations.SqlServer.Data.Migrations
                         b.Navigation("Party");
                     });
 
-                modelBuilder.Entity("ContactEntity", b =>
+                modelBuilder.Entity("Data.Entities.PartyContactEntity", b =>
                     {
-                        b.HasOne("PartyEntity", "Party")
+                        b.HasOne("Data.Entities.PartyEntity", "Party")
                             .WithMany("Contact")
                             .HasForeignKey("PartyId")
                             .HasConstraintName("fk_par_party_contact_party_id");
@@ -925,13 +925,12 @@ namespace Migrations.SqlServer.Data.Migrations
                         b.Navigation("Party");
                     });
 
-                modelBuilder.Entity("DocumentTypeEntity", b =>
+                modelBuilder.Entity("Data.Entities.DocumentTypeEntity", b =>
                     {
-                        // This relationship carries an explicit constraint name. The relationship
-                        // configured below under the full class name configures cascade delete
-                        // instead.
-                        b.HasOne("TemplateEntity", "Template")
-                            .WithMany("DocumentType")
+                        // This relationship carries an explicit constraint name. The block below
+                        // configures the same relationship and adds cascade delete.
+                        b.HasOne("Data.Entities.TemplateEntity", "Template")
+                            .WithMany("DocumentTypes")
                             .HasForeignKey("TemplateId")
                             .HasConstraintName("fk_bsc_cat_document_type_bsc_cat_template_template_id");
 
@@ -951,12 +950,12 @@ namespace Migrations.SqlServer.Data.Migrations
                         b.Navigation("Template");
                     });
 
-                modelBuilder.Entity("FacilityEntity", b =>
+                modelBuilder.Entity("Data.Entities.FacilityEntity", b =>
                     {
                         // Cascade with IsRequired: deleting a fund deletes its facilities, and
                         // every facility must belong to a fund.
-                        b.HasOne("FundEntity", "Fund")
-                            .WithMany("Facility")
+                        b.HasOne("Data.Entities.FundEntity", "Fund")
+                            .WithMany("Facilities")
                             .HasForeignKey("FundId")
                             .OnDelete(DeleteBehavior.Cascade)
                             .IsRequired()
@@ -1049,16 +1048,16 @@ namespace Migrations.SqlServer.Data.Migrations
                             .IsRequired();
                     });
 
-                modelBuilder.Entity("PartyEntity", b =>
+                modelBuilder.Entity("Data.Entities.PartyEntity", b =>
                     {
                         b.Navigation("Address");
 
                         b.Navigation("Contact");
                     });
 
-                modelBuilder.Entity("TemplateEntity", b =>
+                modelBuilder.Entity("Data.Entities.TemplateEntity", b =>
                     {
-                        b.Navigation("DocumentType");
+                        b.Navigation("DocumentTypes");
                     });
 
                 modelBuilder.Entity("Data.Entities.AccountEntity", b =>

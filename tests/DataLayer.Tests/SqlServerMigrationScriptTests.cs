@@ -38,8 +38,10 @@ public sealed class SqlServerMigrationScriptTests : IDisposable
 
         Assert.Equal(_context.Database.GetMigrations(), Recorded(script, @"INSERT INTO \[__EFMigrationsHistory\]"));
         AssertInOrder(script,
+            "CREATE TABLE [HandlingUnit]",
             "CREATE TABLE [bsc].[cat_document_type]",
             "CREATE TABLE [fin].[fin_operation]",
+            "CONSTRAINT [FK_HandlingUnitProduct_HandlingUnit_HandlingUnitId] FOREIGN KEY ([HandlingUnitId]) REFERENCES [HandlingUnit] ([Id]) ON DELETE CASCADE",
             "UPDATE Products SET StockTrackingType = 0 WHERE StockTrackingType IS NULL;",
             "ALTER TABLE [Products] ALTER COLUMN [StockTrackingType] int NOT NULL;",
             "UPDATE [Screens] SET [Name] = N'EggTransportScreen'",
@@ -51,6 +53,7 @@ public sealed class SqlServerMigrationScriptTests : IDisposable
             "EXEC sp_rename N'[bsc].[cat_document_type]', N'cat_operation_type', 'OBJECT';",
             "EXEC sp_rename N'[bsc].[cat_operation_type].[operation_type]', N'operation_type_code', 'COLUMN';",
             "EXEC sp_rename N'[fin].[fin_operation]', N'operation', 'OBJECT';",
+            "EXEC sp_rename N'[bsc].[cat_operation_type].[ix_bsc_cat_document_operation_type]', N'ix_bsc_cat_document_operation_type_code', 'INDEX';",
             "CREATE TABLE [EggGraderProducts]",
             "FOREIGN KEY ([ProductPackagingId]) REFERENCES [ProductPackagings] ([Id]) ON DELETE CASCADE;");
         Assert.DoesNotContain("TRANSFER", script);
@@ -69,6 +72,7 @@ public sealed class SqlServerMigrationScriptTests : IDisposable
             "DROP TABLE [EggGraderProducts];",
             "EXEC sp_rename N'[bsc].[cat_operation_type]', N'cat_document_type', 'OBJECT';",
             "EXEC sp_rename N'[fin].[operation]', N'fin_operation', 'OBJECT';",
+            "EXEC sp_rename N'[bsc].[cat_document_type].[ix_bsc_cat_document_operation_type_code]', N'ix_bsc_cat_document_operation_type', 'INDEX';",
             "DELETE FROM [DocumentStatuses]\nWHERE [Id] = 3;",
             "ALTER TABLE [PackSpecMaterials] ADD [PackSpecId] int NOT NULL DEFAULT 0;",
             "EXEC(N'UPDATE m SET m.PackSpecId = l.PackSpecId, m.LevelNumber = l.LevelNumber",
@@ -79,5 +83,16 @@ public sealed class SqlServerMigrationScriptTests : IDisposable
             "DROP TABLE [bsc].[cat_document_type];",
             "DROP TABLE [Products];");
         Assert.DoesNotContain("TRANSFER", script);
+    }
+
+    [Fact]
+    public void Rename_operation_type_target_model_holds_each_entity_once_under_its_full_name()
+    {
+        var migrations = _context.GetService<IMigrationsAssembly>();
+        var migration = migrations.CreateMigration(
+            migrations.Migrations["20250616171500_RenameOperationTypeToOperationTypeCodeInDocumentType"],
+            _context.Database.ProviderName!);
+
+        Assert.All(migration.TargetModel!.GetEntityTypes(), entityType => Assert.StartsWith("Data.", entityType.Name));
     }
 }
