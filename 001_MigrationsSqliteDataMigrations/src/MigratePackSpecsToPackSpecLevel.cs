@@ -1,12 +1,13 @@
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Shared.Data.DbContexts;
 
 #nullable disable
 
 namespace Migrations.Sqlite.Data.Migrations
 {
     /// <inheritdoc />
-    [DbContext (typeof (global::Shared.Data.DbContexts.AppDbContext))]
+    [DbContext (typeof (AppDbContext))]
     [Migration ("20250603141708_MigratePackSpecsToPackSpecLevel")]
     public partial class MigratePackSpecsToPackSpecLevel : Migration
     {

@@ -8,7 +8,7 @@ using Shared.Data.DbContexts;
 
 [DbContext(typeof(AppDbContext))]
 [Migration("20250506153802_RenameEggTransportTerminalScreen")]
-public partial class RenameEggTransportTerminalScreen : Microsoft.EntityFrameworkCore.Migrations.Migration
+public partial class RenameEggTransportTerminalScreen : Migration
 {
     /// <inheritdoc />
     protected override void Up(MigrationBuilder migrationBuilder)

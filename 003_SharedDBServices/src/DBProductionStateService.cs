@@ -1,6 +1,7 @@
 using Shared.Events.Interfaces;
 
 using Shared.Data.DbContexts;
+using Shared.Data.Entities;
 using Shared.DB.Interfaces;
 using Shared.Interfaces;
 
@@ -9,7 +10,7 @@ namespace Shared.DB.Services;
 /// <summary>
 /// Service for managing ProductionState entities in the database context.
 /// </summary>
-public class DBProductionStateService : DBBaseEntityService<Shared.Data.Entities.ProductionState>, IProductionStateService
+public class DBProductionStateService : DBBaseEntityService<ProductionState>, IProductionStateService
 {
     /// <summary>
     /// Only forwards the context, repository and event store to the base service; all
